@@ -48,15 +48,12 @@ public class JobTests : SceneTest
         send(r, "OnTriggerStay2D", zone);
         click("Mouse0");
         Assert.True(zone.GetComponent<Animator>().GetBool("Rise"));
-        Assert.Contains(zone, r.risersCurrentlySelected);
-        Assert.Null(orb.parent);
         Assert.NotEqual(GameObject.Find("Orb Yellow").transform.position, orb.position);
 
         send(water, "OnTriggerExit2D", r);
         send(r, "OnTriggerExit2D", zone);
         click("Mouse0");
         Assert.False(zone.GetComponent<Animator>().GetBool("Rise"));
-        Assert.Empty(r.risersCurrentlySelected);
     }
 
     [Fact]

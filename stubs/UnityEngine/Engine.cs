@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frameTime = 0.02f;
+        const float frameTime = 0.02f;
 
         /// <summary>
         /// Starts from an empty scene, with time, input and the scene index reset.
