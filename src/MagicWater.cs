@@ -76,13 +76,17 @@ public class MagicWater : MonoBehaviour {
 
 
                 } else if (inAlternateState) {
-                    // Reverting by either button clears both flags and decrements both counts.
-                    // riser clamps a count that goes below 0 back to 0.
+                    // Reverting by either button clears both flags and decrements the count of the
+                    // button that changed the pool.
+                    if (affectedByMouse0) {
+                        hitDetector.GetComponent<riser>().mouse0Count -= 1;
+                    }
+                    if (affectedByMouse1) {
+                        hitDetector.GetComponent<riser>().mouse1Count -= 1;
+                    }
                     oriState();
                     affectedByMouse0 = false;
                     affectedByMouse1 = false;
-                    hitDetector.GetComponent<riser>().mouse0Count -= 1;
-                    hitDetector.GetComponent<riser>().mouse1Count -= 1;
 
                 }
                 m0_isAxisInUse = true;
@@ -97,11 +101,15 @@ public class MagicWater : MonoBehaviour {
                     hitDetector.GetComponent<riser>().mouse1Count += 1;
 
                 } else if (inAlternateState) {
+                    if (affectedByMouse1) {
+                        hitDetector.GetComponent<riser>().mouse1Count -= 1;
+                    }
+                    if (affectedByMouse0) {
+                        hitDetector.GetComponent<riser>().mouse0Count -= 1;
+                    }
                     oriState();
                     affectedByMouse1 = false;
                     affectedByMouse0 = false;
-                    hitDetector.GetComponent<riser>().mouse1Count -= 1;
-                    hitDetector.GetComponent<riser>().mouse0Count -= 1;
 
                 }
                 m1_isAxisInUse = true;

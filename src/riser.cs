@@ -85,7 +85,7 @@ public class riser : MonoBehaviour {
         // z = 10 sets the world depth of the cursor, given as distance from the camera.
         transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
 
-        // Pools can decrement a count twice per click, so the counts are clamped at 0.
+        // The counts are clamped at 0.
         if (mouse0Count < 0) {
             mouse0Count = 0;
         }

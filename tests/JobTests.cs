@@ -11,6 +11,7 @@ public class JobTests : SceneTest
     public void Pools_change_and_revert_on_a_press_inside_and_are_counted_on_riser()
     {
         var water = pool();
+        var other = pool("Other");
         var r = cursor();
         var anim = water.GetComponent<Animator>();
         Engine.Frame();
@@ -29,6 +30,15 @@ public class JobTests : SceneTest
         click("Mouse1");
         Assert.False(anim.GetBool("oriState"));
         Assert.Equal(green, water.GetComponent<SpriteRenderer>().color);
+        Assert.Equal(1, r.mouse1Count);
+
+        // Reverting another pool that the left button changed leaves the right button's count.
+        send(water, "OnTriggerExit2D", r);
+        send(other, "OnTriggerStay2D", r);
+        click("Mouse0");
+        click("Mouse0");
+        Assert.True(other.GetComponent<Animator>().GetBool("oriState"));
+        Assert.Equal(0, r.mouse0Count);
         Assert.Equal(1, r.mouse1Count);
     }
 

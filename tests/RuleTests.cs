@@ -69,12 +69,11 @@ public class riserRules : SceneTest
     }
 
     [Fact]
-    public void A_count_below_0_reads_0_after_the_next_frame_and_recalls_the_orb()
+    public void Reverting_the_pool_by_the_other_button_brings_its_count_to_0_and_recalls_the_orb()
     {
         var (water, zone, r) = orbOut();
         send(r, "OnTriggerExit2D", zone);
 
-        // Reverting the pool by the other button takes both counts down, mouse1Count below 0.
         click("Mouse1");
         Assert.Equal(0, r.mouse0Count);
         Assert.Equal(0, r.mouse1Count);
