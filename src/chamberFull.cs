@@ -15,7 +15,7 @@ public class chamberFull : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        AudioSource myAudioSource = GetComponent<AudioSource>();
+        
     }
 
     // Update is called once per frame

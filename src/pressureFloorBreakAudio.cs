@@ -14,7 +14,7 @@ public class pressureFloorBreakAudio : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        AudioSource myAudioSource = GetComponent<AudioSource>();
+        
     }
 
     // Update is called once per frame
