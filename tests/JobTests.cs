@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One test for each job in ../shared/JOBS.md, driven as the engine drives the scripts.
+// One test for each thing that the scripts do in a level, driven as the engine drives the scripts.
 public class JobTests : SceneTest
 {
     [Fact]

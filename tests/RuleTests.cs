@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules and branches that the jobs rest on, grouped by script.
+// The rules and branches under the job tests, grouped by script.
 public class MagicWaterRules : SceneTest
 {
     [Fact]
